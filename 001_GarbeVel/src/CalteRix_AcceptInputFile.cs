@@ -63,13 +63,13 @@ namespace GarbeVel
             bci.SetInputFN(s_InputFN);
             bci.SetWorkFileFN(s_WorkFileFN);
 
-            eRetval = bci.GetFileInfo(out fi);
-            if (eRetval != BosonCommonInterface.e_FileInfoError.OK)
+            eRetval = bci.GetFileInfo(ref fi);
+            if (eRetval != BosonCommonInterface.e_FileInfoError.FileInfoError_NoError)
             {
                 return eRetval;
             }
-            eRetval = bci.GetFileContents(out lines);
-            if (eRetval != BosonCommonInterface.e_FileInfoError.OK)
+            eRetval = bci.GetFileContents(ref lines);
+            if (eRetval != BosonCommonInterface.e_FileInfoError.FileInfoError_NoError)
             {
                 System.Console.WriteLine("error on GetFileContents");
             }
@@ -83,15 +83,15 @@ namespace GarbeVel
             //-------------------------------------------
             cls_WorkFile cwf = new cls_WorkFile();
 
-            eRetval = BosonCommonInterface.e_FileInfoError.OK;
+            eRetval = BosonCommonInterface.e_FileInfoError.FileInfoError_NoError;
 
             //-------------------------------
-            cwf = cwf.DeSerializeObjectFromFile(out eRetval, s_WorkFileFN);
+            cwf = cwf.DeSerializeObjectFromFile(ref eRetval, s_WorkFileFN);
 
             LoadContentsFromTextList(lines, cwf);
 
             eRetval = bci.SerializeInputFileObjectToFile(cwf);
-            if (eRetval != BosonCommonInterface.e_FileInfoError.OK)
+            if (eRetval != BosonCommonInterface.e_FileInfoError.FileInfoError_NoError)
             {
                 System.Console.WriteLine("Error when serializing workfile to file.");
             }

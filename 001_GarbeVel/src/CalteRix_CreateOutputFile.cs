@@ -51,7 +51,7 @@ namespace GarbeVel
         /// </summary>
         public BosonCommonInterface.e_FileInfoError CreateOutputFile(BosonCommonProcessedData pd)
         {
-            BosonCommonInterface.e_FileInfoError eRetval = BosonCommonInterface.e_FileInfoError.OK;
+            BosonCommonInterface.e_FileInfoError eRetval = BosonCommonInterface.e_FileInfoError.FileInfoError_NoError;
             //-------------------
 
             BosonCommonInterface bci = new BosonCommonInterface();
@@ -66,12 +66,12 @@ namespace GarbeVel
             cls_WorkFile cwf = new cls_WorkFile();
 
             //-------------------------------
-            cwf = cwf.DeSerializeObjectFromFile(out eRetval, s_WorkFileFN);
+            cwf = cwf.DeSerializeObjectFromFile(ref eRetval, s_WorkFileFN);
 
             BuildTextListFromWorkFile(ref outLines, cwf, pd);
 
             eRetval = bci.PutFileContents(outLines);
-            if (eRetval != BosonCommonInterface.e_FileInfoError.OK)
+            if (eRetval != BosonCommonInterface.e_FileInfoError.FileInfoError_NoError)
             {
                 System.Console.WriteLine("error on PutFileContents");
             }
@@ -151,7 +151,7 @@ namespace GarbeVel
 
             // The processed reading is looked up by account and service number, but the line below
             // uses only the work-file meter values either way.
-            bool readingOK = pd.LookupReading(out cpm, m.s_AccountID, m.s_Service_No);
+            bool readingOK = pd.LookupReading(ref cpm, m.s_AccountID, m.s_Service_No);
 
             bRetValue = true;
 

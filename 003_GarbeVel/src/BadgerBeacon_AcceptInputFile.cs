@@ -89,7 +89,7 @@ namespace GarbeVel
             BosonCommonInterface.e_FileInfoError err = excl.EraseExceptionsFile();
             // Stop early so a stale exceptions file from an earlier run is never left beside a new
             // result.
-            if (err != BosonCommonInterface.e_FileInfoError.NONE)
+            if (err != BosonCommonInterface.e_FileInfoError.FileInfoError_NoError)
                 return err;
 
             /************************************************************************/
@@ -98,7 +98,7 @@ namespace GarbeVel
 
             FileInfo fileInfo = null;
             errrc = if_process.GetFileInfo(ref fileInfo);
-            if ( errrc != BosonCommonInterface.e_FileInfoError.NONE)
+            if ( errrc != BosonCommonInterface.e_FileInfoError.FileInfoError_NoError)
                 return errrc;
 
             /************************************************************************/
@@ -110,7 +110,7 @@ namespace GarbeVel
             errrc = if_process.GetFileContents(ref if_list);
             // A read failure is only logged; an empty list then reaches DetermineColumnIndex,
             // which reports the file as empty.
-            if (errrc != BosonCommonInterface.e_FileInfoError.NONE)
+            if (errrc != BosonCommonInterface.e_FileInfoError.FileInfoError_NoError)
             {
                 System.Console.WriteLine("error on GetFileContents");
             }
@@ -124,14 +124,14 @@ namespace GarbeVel
                 // On missing columns the exceptions are still written; a failed write takes
                 // precedence over the column error.
                 err = excl.WriteExceptionsToFile();
-                if (err != BosonCommonInterface.e_FileInfoError.NONE)
+                if (err != BosonCommonInterface.e_FileInfoError.FileInfoError_NoError)
                     return err;
                 else
                     return errrc;
             }
 
             cls_WorkFile wf = new cls_WorkFile();
-            errrc = BosonCommonInterface.e_FileInfoError.NONE;
+            errrc = BosonCommonInterface.e_FileInfoError.FileInfoError_NoError;
             // Loads the existing work file so new routes are merged into it rather than starting
             // over.
             wf = wf.DeSerializeObjectFromFile(ref errrc, s_WorkFileFN);
@@ -141,7 +141,7 @@ namespace GarbeVel
             if (LoadContentsFromTextList(if_list, wf, excl, b_auto_assign_sequence))
             {
                 errrc = if_process.SerializeInputFileObjectToFile(wf);
-                if (errrc != BosonCommonInterface.e_FileInfoError.NONE)
+                if (errrc != BosonCommonInterface.e_FileInfoError.FileInfoError_NoError)
                 {
                     System.Console.WriteLine("Error when serializing workfile to file.");
                     return errrc;
@@ -149,14 +149,14 @@ namespace GarbeVel
             }
             else
             {
-                errrc = BosonCommonInterface.e_FileInfoError.INPUT_FILE_INVALID_DATA;
+                errrc = BosonCommonInterface.e_FileInfoError.FileInfoError_InputFileErrors;
             }
 
 
             // Written on both paths, so warnings such as auto-numbering are kept even after
             // success.
             err = excl.WriteExceptionsToFile();
-            if (err != BosonCommonInterface.e_FileInfoError.NONE)
+            if (err != BosonCommonInterface.e_FileInfoError.FileInfoError_NoError)
                 return err;
 
 

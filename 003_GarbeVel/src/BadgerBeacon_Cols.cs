@@ -161,7 +161,7 @@ namespace GarbeVel
             if (if_list.Count == 0)
             {
                 System.Console.WriteLine("An empty file was discovered during AcceptInputFile.");
-                err = BosonCommonInterface.e_FileInfoError.INPUT_FILE_EMPTY;
+                err = BosonCommonInterface.e_FileInfoError.FileInfoError_EmptyFile;
                 b_retval = false;
                 return b_retval;
             }
@@ -198,7 +198,7 @@ namespace GarbeVel
                         excl.Add_To_Exception_List(if_ex);
                         // err is set to the missing-column code even in this warning case, while
                         // the return value stays true.
-                        err = BosonCommonInterface.e_FileInfoError.INPUT_FILE_MISSING_HDR_COLUMN;
+                        err = BosonCommonInterface.e_FileInfoError.FileInfoError_NotValidColumns;
                         //continue and do not set false on b_retval
                     }
                     else
@@ -208,7 +208,7 @@ namespace GarbeVel
                         System.Console.WriteLine(s); 
                         if_Exception if_ex = new if_Exception(s, false, "", "", "", "", "", "", "", "", "", "", "", "", "");
                         excl.Add_To_Exception_List(if_ex);
-                        err = BosonCommonInterface.e_FileInfoError.INPUT_FILE_MISSING_HDR_COLUMN;
+                        err = BosonCommonInterface.e_FileInfoError.FileInfoError_NotValidColumns;
                     }
                 }
 

@@ -45,7 +45,7 @@ namespace GarbeVel
 
           public BosonCommonInterface.e_FileInfoError CreateOutputFile(BosonCommonProcessedData pd)
         {
-            BosonCommonInterface.e_FileInfoError errrc = BosonCommonInterface.e_FileInfoError.NONE;
+            BosonCommonInterface.e_FileInfoError errrc = BosonCommonInterface.e_FileInfoError.FileInfoError_NoError;
 
             BosonCommonInterface bci = new BosonCommonInterface();
             bci.SetOutputFN(s_OutputFN);
@@ -61,7 +61,7 @@ namespace GarbeVel
 
             // The file is written even when the work file load reported an error.
             errrc = bci.PutFileContents(list);
-            if (errrc != BosonCommonInterface.e_FileInfoError.NONE)
+            if (errrc != BosonCommonInterface.e_FileInfoError.FileInfoError_NoError)
             {
                 System.Console.WriteLine("error on PutFileContents");
             }

@@ -105,9 +105,9 @@ namespace GarbeVel
             catch (System.IO.IOException iox)
             {
                 System.Console.WriteLine(iox.Message);
-                return BosonCommonInterface.e_FileInfoError.EXCEPTIONFILE_ERASEERROR;
+                return BosonCommonInterface.e_FileInfoError.FileInfoError_CannotEraseExceptionFile;
             }
-            return BosonCommonInterface.e_FileInfoError.NONE;
+            return BosonCommonInterface.e_FileInfoError.FileInfoError_NoError;
         }
 
          public void Add_To_Exception_List(if_Exception if_ex)
@@ -138,7 +138,7 @@ namespace GarbeVel
                                            "DataValue5",
                                            "Qual6",
                                            "DataValue6" };
-             err = BosonCommonInterface.e_FileInfoError.NONE;
+             err = BosonCommonInterface.e_FileInfoError.FileInfoError_NoError;
 
              try
              {
@@ -194,7 +194,7 @@ namespace GarbeVel
              }
              catch (Exception)
              {
-                 err = BosonCommonInterface.e_FileInfoError.EXCEPTIONFILE_WRITEERROR;
+                 err = BosonCommonInterface.e_FileInfoError.FileInfoError_WriteFileFailure;
              }
              return err;
          }

@@ -10,7 +10,7 @@ namespace GarbeVel
     /// <summary>
     /// Class Common Library to be shared by both the desktop and the device
     /// </summary>
-    public class SelneroCommonInterface
+    public class BosonCommonInterface
     {
         #region variables
         // string constants to define Selnero Common Interface behavrior
@@ -551,9 +551,9 @@ namespace GarbeVel
         /// </summary>
         /// <param name="s_XML_FN">The file name</param>
         /// <returns>e_FileInfoError object</returns>
-        public SelneroCommonInterface.e_FileInfoError SerializeObjectToFile(string s_XML_FN)
+        public BosonCommonInterface.e_FileInfoError SerializeObjectToFile(string s_XML_FN)
         {
-            SelneroCommonInterface.e_FileInfoError e_Error = SelneroCommonInterface.e_FileInfoError.FileInfoError_NoError;
+            BosonCommonInterface.e_FileInfoError e_Error = BosonCommonInterface.e_FileInfoError.FileInfoError_NoError;
 
             try
             {
@@ -571,7 +571,7 @@ namespace GarbeVel
             {
                 // Any failure, whether opening the path or serializing, is reported as
                 // WriteFileFailure, and a partly written file may be left on disk.
-                e_Error = SelneroCommonInterface.e_FileInfoError.FileInfoError_WriteFileFailure;
+                e_Error = BosonCommonInterface.e_FileInfoError.FileInfoError_WriteFileFailure;
             }
 
             return e_Error;
@@ -584,11 +584,11 @@ namespace GarbeVel
         /// <param name="err">The main common interface object error to return</param>
         /// <param name="s_XML_FN">The File Name to serialize this object from</param>
         /// <returns>return the object with changes</returns>
-        public cls_LoadFile DeSerializeObjectFromFile(ref SelneroCommonInterface.e_FileInfoError err, string s_XML_FN)
+        public cls_LoadFile DeSerializeObjectFromFile(ref BosonCommonInterface.e_FileInfoError err, string s_XML_FN)
         {
             // The instance the method is called on is not changed; the result is a new object, and
             // callers must use the return value.
-            err = SelneroCommonInterface.e_FileInfoError.FileInfoError_NoError;
+            err = BosonCommonInterface.e_FileInfoError.FileInfoError_NoError;
             // On failure this default object, with its placeholder ID and empty lists, is returned
             // along with ReadFileFailure, so callers must check err before trusting the contents.
             cls_LoadFile d_o = new cls_LoadFile();
@@ -609,7 +609,7 @@ namespace GarbeVel
             }
             catch
             {
-                err = SelneroCommonInterface.e_FileInfoError.FileInfoError_ReadFileFailure;
+                err = BosonCommonInterface.e_FileInfoError.FileInfoError_ReadFileFailure;
             }
 
             return d_o;

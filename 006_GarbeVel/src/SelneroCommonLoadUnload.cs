@@ -130,7 +130,7 @@ namespace GarbeVel
             // res is never changed, so this method always reports Success even when reading the
             // work file or writing the load file fails; err is assigned but not checked.
             Constants_Interface_Common.Constants.r_Results res = Constants_Interface_Common.Constants.r_Results.Results_Success;
-            SelneroCommonInterface.e_FileInfoError err = SelneroCommonInterface.e_FileInfoError.FileInfoError_NoError;
+            BosonCommonInterface.e_FileInfoError err = BosonCommonInterface.e_FileInfoError.FileInfoError_NoError;
 
             // create the new classes
             GarbeVel.cls_WorkFile WorkFile = new cls_WorkFile();
@@ -216,7 +216,7 @@ namespace GarbeVel
             // res is never changed, so Success is returned even if the load file could not be read
             // or the unload file could not be written.
             Constants_Interface_Common.Constants.r_Results res = Constants_Interface_Common.Constants.r_Results.Results_Success;
-            SelneroCommonInterface.e_FileInfoError err = SelneroCommonInterface.e_FileInfoError.FileInfoError_NoError;
+            BosonCommonInterface.e_FileInfoError err = BosonCommonInterface.e_FileInfoError.FileInfoError_NoError;
 
             // Create new lf item
             GarbeVel.cls_LoadFile LoadFile = new cls_LoadFile();

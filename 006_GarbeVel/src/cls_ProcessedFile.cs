@@ -43,7 +43,7 @@ namespace GarbeVel
 
             // The ?? pattern matches exactly two characters, so a file such as unload123.xml is
             // not picked up.
-            string[] s_ProcessedFileArr = Directory.GetFiles("c:\\Boson\\current\\unload\\", "unload??.xml");
+            string[] s_ProcessedFileArr = Directory.GetFiles("c:/Boson/current/unload/", "unload??.xml");
 
             foreach (string UnloadFile in s_ProcessedFileArr)
             {
