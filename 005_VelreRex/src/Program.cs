@@ -12,9 +12,9 @@ namespace VelreRex
         static void Main()
         {
             string strErrMsg = "";
-            string strRootPath = "c:\\Boson";
-            string strConfigPath = strRootPath + "\\config";
-            string strConfigFilePath = strConfigPath + "\\settings.xml";
+            string strRootPath = "c:/Boson";
+            string strConfigPath = strRootPath + "/config";
+            string strConfigFilePath = strConfigPath + "/settings.xml";
 
             string strEventLogSource = "GalteZa";
             string strEventLogDest = "Application";

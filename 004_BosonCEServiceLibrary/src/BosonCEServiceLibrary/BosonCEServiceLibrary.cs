@@ -46,9 +46,9 @@ namespace BosonCEServiceLibrary
         public Boolean LoadSettings(ref cls_Settings settings, ref String s_Error_Msg)
         {
             Boolean b_Result = true;
-            String s_Root_Folder = "c:\\Boson";
-            String s_Config_Folder = s_Root_Folder + @"\config";
-            String s_Settings_FN = s_Config_Folder + @"\settings.xml";
+            String s_Root_Folder = "c:/Boson";
+            String s_Config_Folder = s_Root_Folder + @"/config";
+            String s_Settings_FN = s_Config_Folder + @"/settings.xml";
 
             if (!System.IO.Directory.Exists(s_Root_Folder))
             {
