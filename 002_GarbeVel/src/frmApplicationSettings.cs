@@ -415,7 +415,7 @@ namespace GarbeVel
 
             // When opening the settings file has failed, the user is told before the dialog
             // closes.
-            if (err_settings != cls_Settings.e_SettingsError.eNone)
+            if (err_settings != cls_Settings.e_SettingsError.SettingsError_NoError)
             {
                 frmIonPrompt p = new frmIonPrompt();
                 p.PromptFormType = ePromptFT.ePromptFT_Notification;

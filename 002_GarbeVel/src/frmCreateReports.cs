@@ -67,7 +67,7 @@ namespace GarbeVel
             // column names again. Disabling Next first keeps it to one build per form.
             buttonNext.Enabled = false;  // Only go through this once.
 
-            if (BuildReportTable() != BosonCommonInterface.e_FileInfoError.None_Error)
+            if (BuildReportTable() != BosonCommonInterface.e_FileInfoError.FileInfoError_NoError)
             {
                 labelResults.Text = "Build report table failed.";
                 return;
@@ -142,7 +142,7 @@ namespace GarbeVel
 
         /// <summary>
         /// Fills dtAccount with one row per meter on every selected route. Meters with no processed
-        /// reading still get a row. Returns the work file info error, otherwise None_Error.
+        /// reading still get a row. Returns the work file info error, otherwise FileInfoError_NoError.
         /// </summary>
         BosonCommonInterface.e_FileInfoError BuildReportTable()
         {
@@ -199,12 +199,12 @@ namespace GarbeVel
             // already in place.
             BosonCommonInterface.e_FileInfoError e = bcf.GetWorkFileInfo(ref f_WorkFile);
 
-            if (e != BosonCommonInterface.e_FileInfoError.None_Error)
+            if (e != BosonCommonInterface.e_FileInfoError.FileInfoError_NoError)
             {
                 return e;
             }
 
-            BosonCommonInterface.e_FileInfoError e_WorkFile = BosonCommonInterface.e_FileInfoError.None_Error;
+            BosonCommonInterface.e_FileInfoError e_WorkFile = BosonCommonInterface.e_FileInfoError.FileInfoError_NoError;
             cls_WorkFile workFile = new cls_WorkFile();
             workFile = workFile.DeSerializeObjectFromFile(ref e_WorkFile, s_WorkFileFN);
             cls_Processed_Meter pm = new cls_Processed_Meter();
@@ -337,7 +337,7 @@ namespace GarbeVel
                     }
                 }
             }
-            // Any non-None result from GetWorkFileInfo returned earlier, so this is None_Error.
+            // Any other result from GetWorkFileInfo returned earlier, so this is FileInfoError_NoError.
             return e;
         }
 
@@ -387,10 +387,10 @@ namespace GarbeVel
         {
             bool B_Result = true;
 
-            BosonCommonInterface.e_FileInfoError e_WorkFile = BosonCommonInterface.e_FileInfoError.None_Error;
+            BosonCommonInterface.e_FileInfoError e_WorkFile = BosonCommonInterface.e_FileInfoError.FileInfoError_NoError;
             cls_WorkFile workFile = new cls_WorkFile();
             workFile = workFile.DeSerializeObjectFromFile(ref e_WorkFile, s_WorkFileFN);
-            if (e_WorkFile != BosonCommonInterface.e_FileInfoError.None_Error)
+            if (e_WorkFile != BosonCommonInterface.e_FileInfoError.FileInfoError_NoError)
             {
                 B_Result = false;
                 return B_Result;

@@ -4,8 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 // Custom Namespaces
-using BosonStandardClass;
-using BosonReport;
 using DynamicTypeDescriptor;
 
 namespace GarbeVel

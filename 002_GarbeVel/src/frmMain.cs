@@ -1,5 +1,6 @@
-using BosonCommonInterface = BosonCE_Interface_Common.BosonCommonInterface;
-using BosonCommonProcessedData = BosonCE_Interface_Common.BosonCommonProcessedData;
+using BosonCommonInterface = GarbeVel.BosonCommonInterface;
+using BosonCommonProcessedData = GarbeVel.BosonCommonProcessedData;
+using Constants = GarbeVel.Constants_Interface_Common.Constants;
 using System;
 using System.Data;
 using System.Drawing;
@@ -74,22 +75,23 @@ namespace GarbeVel
         }
         private void BuildFolderPaths()
         {
-            // The root is fixed. The default paths in BuildBlankEnvironment and the root prompt in
-            // VerifyBuildEnvironment use the same C:\Boson value, so all three must change
-            // together.
-            this.s_RootPath = @"c:\Boson";
-            this.s_ConfigPath = s_RootPath + @"\config";
-            this.s_SettingsFN = s_ConfigPath + @"\settings.xml";
-            this.s_CodesFN = s_ConfigPath + @"\codes.xml";
-            this.s_HHParamsFN = s_ConfigPath + @"\hhparams.xml";
-            this.s_ArchivePath = s_RootPath + @"\archive";
-            this.s_CurrentPath = s_RootPath + @"\current";
-            this.s_InputPath = s_RootPath + @"\current\input";
-            this.s_OutputPath = s_RootPath + @"\current\output";
-            this.s_LoadPath = s_RootPath + @"\current\load";
-            this.s_UnloadPath = s_RootPath + @"\current\unload";
-            this.s_ReportsPath = s_RootPath + @"\current\reports";
-            this.s_WorkPath = s_RootPath + @"\current\work";
+            // The root is fixed. The default paths in BuildBlankEnvironment use the same c:/Boson
+            // value and the root prompt in VerifyBuildEnvironment accepts it typed as c:\Boson, so
+            // all three must change together. Forward slashes make the same folders on Windows and
+            // nested folders under Mono.
+            this.s_RootPath = @"c:/Boson";
+            this.s_ConfigPath = s_RootPath + @"/config";
+            this.s_SettingsFN = s_ConfigPath + @"/settings.xml";
+            this.s_CodesFN = s_ConfigPath + @"/codes.xml";
+            this.s_HHParamsFN = s_ConfigPath + @"/hhparams.xml";
+            this.s_ArchivePath = s_RootPath + @"/archive";
+            this.s_CurrentPath = s_RootPath + @"/current";
+            this.s_InputPath = s_RootPath + @"/current/input";
+            this.s_OutputPath = s_RootPath + @"/current/output";
+            this.s_LoadPath = s_RootPath + @"/current/load";
+            this.s_UnloadPath = s_RootPath + @"/current/unload";
+            this.s_ReportsPath = s_RootPath + @"/current/reports";
+            this.s_WorkPath = s_RootPath + @"/current/work";
         }//private void BuildFolderPaths()
         /// <summary>
         /// Checks the folders in a fixed order and returns the first one that is missing. A missing
@@ -218,23 +220,23 @@ namespace GarbeVel
             globals.settings.s_FN = s_SettingsFN;
             globals.settings.s_LicenseeName = s_LicenseeName;
             // These default paths repeat the folders from BuildFolderPaths, each with the trailing
-            // backslash that the path-plus-name joins rely on.
+            // slash that the path-plus-name joins rely on.
             globals.settings.s_Input_FN = "DOWNLOAD.DAT";
-            globals.settings.s_Input_FN_Path = @"C:\Boson\current\input\";
+            globals.settings.s_Input_FN_Path = @"c:/Boson/current/input/";
             globals.settings.s_CopyInputSource = "NO";
             globals.settings.s_Input_Source_FN = "";
             globals.settings.s_Input_Source_FN_Path = "";
             globals.settings.s_WorkFile_FN = "workfile.xml";
-            globals.settings.s_WorkFile_FN_Path = @"C:\Boson\current\work\";
+            globals.settings.s_WorkFile_FN_Path = @"c:/Boson/current/work/";
             globals.settings.s_LoadFile_FN = "load.xml";
-            globals.settings.s_LoadFile_FN_Path = @"C:\Boson\current\load\";
+            globals.settings.s_LoadFile_FN_Path = @"c:/Boson/current/load/";
             globals.settings.s_UnloadFile_FN = "unload.xml";
-            globals.settings.s_UnloadFile_FN_Path = @"C:\Boson\current\unload\";
+            globals.settings.s_UnloadFile_FN_Path = @"c:/Boson/current/unload/";
             globals.settings.s_Output_FN = "UPLOAD.DAT";
-            globals.settings.s_Output_FN_Path = @"C:\Boson\current\output\";
+            globals.settings.s_Output_FN_Path = @"c:/Boson/current/output/";
             globals.settings.s_Exception_FN = "exceptions.csv";
             // The exceptions file defaults to the input folder, not the output folder.
-            globals.settings.s_Exception_FN_Path = @"C:\Boson\current\input\";
+            globals.settings.s_Exception_FN_Path = @"c:/Boson/current/input/";
             globals.settings.s_CopyOutputDestination = "NO";
             globals.settings.s_Output_Destination_FN = "";
             globals.settings.s_Output_Destination_FN_Path = "";
@@ -474,7 +476,7 @@ namespace GarbeVel
                 String s_RootPath = p1.s_TextBoxText;
                 // Only c:\Boson is accepted, in any letter case. Any other entry, including a
                 // trailing backslash or a UNC path, closes the application. This matches the fixed
-                // root in BuildFolderPaths.
+                // c:/Boson root in BuildFolderPaths.
                 if (s_RootPath.ToUpper() != @"C:\BOSON")
                 {
                     p1.PromptFormType = ePromptFT.ePromptFT_Notification;
@@ -542,7 +544,7 @@ namespace GarbeVel
             this.toolStripServiceStatus.Text = "Comm Server: ";
             try
             {
-                ServiceController sc = new ServiceController("BosonCE-Comm Server");
+                ServiceController sc = new ServiceController("PriteTra-CommServer");
                 switch (sc.Status)
                 {
                     case ServiceControllerStatus.Running:
@@ -607,7 +609,7 @@ namespace GarbeVel
             Int32 i_Audit = 0;
             Int32 i_Trouble = 0;
             // The path setting is joined to the file name with no separator, so it must end with a
-            // backslash. Example: C:\Boson\current\work\ plus workfile.xml.
+            // separator. Example: c:/Boson/current/work/ plus workfile.xml.
             s_WorkFileFN = globals.settings.s_WorkFile_FN_Path + globals.settings.s_WorkFile_FN;
             BosonCommonInterface bci = new BosonCommonInterface();
             bci.SetWorkFileFN(s_WorkFileFN);
@@ -720,7 +722,7 @@ namespace GarbeVel
         {
             // The archive folder is named after the current local time. hh is a 12-hour clock, so
             // the tt AM/PM suffix keeps morning and afternoon runs apart.
-            String dir = new String((s_ArchivePath + String.Format("\\{0:yyyy-MM-dd_hh-mm-ss-tt}", DateTime.Now)).ToCharArray());
+            String dir = new String((s_ArchivePath + String.Format("/{0:yyyy-MM-dd_hh-mm-ss-tt}", DateTime.Now)).ToCharArray());
 
             frmArchivePreviousCycle f = new frmArchivePreviousCycle(s_CurrentPath, dir);
             f.ShowDialog();
