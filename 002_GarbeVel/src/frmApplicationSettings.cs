@@ -327,7 +327,7 @@ namespace GarbeVel
         {
             // One row array is reused for each category. Only the first cell changes, and each
             // Rows.Add takes the values present at that call.
-            string[] row = new string[] { "1", "", "", "", "", "", "", "" };
+            string[] row = new string[] { "1" };
 
             // load all categories in header and populate local category container, ht_SettingsCategory
             ht_SettingsCategory = new Hashtable();

@@ -321,7 +321,7 @@ namespace GarbeVel
             void LoadGridCategory()
             {
                 //Create an array and load all categories and descriptions.
-                string[] sa_Row_Value = { "1", "", "", "", "", "", "", "" };
+                string[] sa_Row_Value = { "1" };
                 ht_SettingsCategory = new Hashtable();
                 cls_Settings_Category settings_category;
 				

@@ -56,7 +56,7 @@ namespace GarbeVel
         private void LoadGridCategory()
         {
             // Setup Grid Object's Values
-            string[] row = { "1", "", "", "", "", "", "", "" };
+            string[] row = { "1" };
             // A fresh table is made on every call, so the Add calls below never meet a key from an
             // earlier call. Within one call the category names must stay distinct, since
             // Hashtable.Add throws on a duplicate key.
