@@ -9,32 +9,25 @@ using System.Reflection;
 
 namespace DynamicTypeDescriptor
 {
-    /// <summary>The text shown for an enum field, and its description.</summary>
+    /// <summary>The text shown for an enum field.</summary>
     [AttributeUsage(AttributeTargets.Field)]
     public class StandardValueAttribute : Attribute
     {
         public StandardValueAttribute(string displayName, string description)
         {
             DisplayName = displayName;
-            Description = description;
         }
 
         public string DisplayName { get; private set; }
-        public string Description { get; private set; }
     }
 
-    /// <summary>Identifies a property and its category.</summary>
+    /// <summary>Marks a property with its id and category id; the stand-in keeps the grid's own order.</summary>
     [AttributeUsage(AttributeTargets.Property)]
     public class IdAttribute : Attribute
     {
         public IdAttribute(int propertyId, int categoryId)
         {
-            PropertyId = propertyId;
-            CategoryId = categoryId;
         }
-
-        public int PropertyId { get; private set; }
-        public int CategoryId { get; private set; }
     }
 
     public static class ProviderInstaller
