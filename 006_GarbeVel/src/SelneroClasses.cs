@@ -370,8 +370,8 @@ namespace GarbeVel
             // get data from the file
             try
             {
-                // The input is decoded as UTF8, while PutFileContents writes ASCII, so characters
-                // outside ASCII do not survive a read and write round trip.
+                // The input is decoded as UTF8, and PutFileContents writes UTF8 back, so
+                // characters outside ASCII survive a read and write round trip.
                 using (StreamReader sr = new StreamReader(new FileStream(s_InputFN, System.IO.FileMode.Open, System.IO.FileAccess.Read), Encoding.UTF8))
                 {
                     string sLine;
@@ -427,7 +427,8 @@ namespace GarbeVel
                 }
 
                 // write out the string
-                System.IO.File.WriteAllText(s_OutputFN, s_list, Encoding.ASCII);
+                // UTF8 without a byte order mark, so ASCII lines are written byte for byte.
+                System.IO.File.WriteAllText(s_OutputFN, s_list, new UTF8Encoding(false));
             }
             catch
             {

@@ -127,8 +127,8 @@ namespace GarbeVel
         /// <returns></returns>
         public Constants_Interface_Common.Constants.r_Results BuildLoadFile(cls_Codes codes, cls_HHParams hhparams)
         {
-            // res is never changed, so this method always reports Success even when reading the
-            // work file or writing the load file fails; err is assigned but not checked.
+            // A work file that cannot be read, or a load file that cannot be written, reports
+            // Failed; nothing is written from an unreadable work file.
             Constants_Interface_Common.Constants.r_Results res = Constants_Interface_Common.Constants.r_Results.Results_Success;
             BosonCommonInterface.e_FileInfoError err = BosonCommonInterface.e_FileInfoError.FileInfoError_NoError;
 
@@ -136,6 +136,10 @@ namespace GarbeVel
             GarbeVel.cls_WorkFile WorkFile = new cls_WorkFile();
             // Get it ...
             WorkFile = WorkFile.DeSerializeObjectFromFile(ref err, s_WorkFileFN);
+            if (err != BosonCommonInterface.e_FileInfoError.FileInfoError_NoError)
+            {
+                return Constants_Interface_Common.Constants.r_Results.Results_Failed;
+            }
             
             // Create new lf item
             GarbeVel.cls_LoadFile LoadFile = new cls_LoadFile();
@@ -170,8 +174,6 @@ namespace GarbeVel
 
             bool inroute;
 
-            // If the work file failed to load, this loops over whatever the default cls_WorkFile
-            // holds.
             foreach (cls_Route r in WorkFile.Route_List)
             {
                 inroute = false;
@@ -203,6 +205,10 @@ namespace GarbeVel
 
             // Add this into the load file and save it....
             err = LoadFile.SerializeObjectToFile(s_LoadFileFN);
+            if (err != BosonCommonInterface.e_FileInfoError.FileInfoError_NoError)
+            {
+                res = Constants_Interface_Common.Constants.r_Results.Results_Failed;
+            }
             
             return res;
         }
@@ -213,8 +219,8 @@ namespace GarbeVel
         /// <returns></returns>
         public Constants_Interface_Common.Constants.r_Results BuildUnloadFile()
         {
-            // res is never changed, so Success is returned even if the load file could not be read
-            // or the unload file could not be written.
+            // A load file that cannot be read, or an unload file that cannot be written, reports
+            // Failed; nothing is written from an unreadable load file.
             Constants_Interface_Common.Constants.r_Results res = Constants_Interface_Common.Constants.r_Results.Results_Success;
             BosonCommonInterface.e_FileInfoError err = BosonCommonInterface.e_FileInfoError.FileInfoError_NoError;
 
@@ -223,14 +229,16 @@ namespace GarbeVel
 
             // Put the file together
             LoadFile = LoadFile.DeSerializeObjectFromFile(ref err, s_LoadFileFN);
+            if (err != BosonCommonInterface.e_FileInfoError.FileInfoError_NoError)
+            {
+                return Constants_Interface_Common.Constants.r_Results.Results_Failed;
+            }
 
             // Setup for the route conversion
             cls_Processed_Route pr;
             cls_Processed_Meter pm;
             cls_UnloadFile uf = new cls_UnloadFile();
 
-            // If deserializing failed, LoadFile is the default object, and the unload file is
-            // built from its route list, which is still written out.
             foreach (cls_Route r in LoadFile.Route_List)
             {
                 pr = new cls_Processed_Route(r.s_RouteNo);
@@ -267,6 +275,10 @@ namespace GarbeVel
 
             // Serilaize this file...
             err = uf.SerializeObjectToFile(s_UnloadFileFN);
+            if (err != BosonCommonInterface.e_FileInfoError.FileInfoError_NoError)
+            {
+                res = Constants_Interface_Common.Constants.r_Results.Results_Failed;
+            }
 
             return res;
         }

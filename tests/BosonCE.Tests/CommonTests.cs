@@ -78,6 +78,27 @@ namespace BosonCE.Tests
         }
 
         [Fact]
+        public void BuildLoadAndUnload_UnreadableInputFile_FailsAndWritesNothing()
+        {
+            var codes = new cls_Codes();
+            var hh = new cls_HHParams();
+            var lu = new SelneroCommonLoadUnload();
+            lu.SetWorkFileFN("work.xml");
+            lu.SetLoadFileFN("load.xml");
+            lu.SetUnloadFileFN("unload.xml");
+            lu.SetRouteFilter(new[] { "1" });
+            Write("work.xml", "<cls_WorkFile><Route_List>");
+            Assert.Equal(r_Results.Results_Failed, lu.BuildLoadFile(codes, hh));
+            Assert.False(System.IO.File.Exists("load.xml"));
+            Assert.Equal(r_Results.Results_Failed, lu.BuildUnloadFile());
+            Assert.False(System.IO.File.Exists("unload.xml"));
+
+            new cls_WorkFile().SerializeObjectToFile("work.xml");
+            lu.SetLoadFileFN("no/such/dir/load.xml");
+            Assert.Equal(r_Results.Results_Failed, lu.BuildLoadFile(codes, hh));
+        }
+
+        [Fact]
         public void LoadUnloadedFiles_ReadsEveryUnloadFile_LookupReadingFindsReadOrSkip_LookupSkipOnlySkip()
         {
             WriteUnload("c:/Boson/current/unload/unload01.xml",
