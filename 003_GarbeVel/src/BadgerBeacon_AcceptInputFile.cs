@@ -133,8 +133,12 @@ namespace GarbeVel
             cls_WorkFile wf = new cls_WorkFile();
             errrc = BosonCommonInterface.e_FileInfoError.FileInfoError_NoError;
             // Loads the existing work file so new routes are merged into it rather than starting
-            // over.
+            // over. Only a missing work file starts over; one that cannot be read returns its error.
             wf = wf.DeSerializeObjectFromFile(ref errrc, s_WorkFileFN);
+            if (errrc != BosonCommonInterface.e_FileInfoError.FileInfoError_NoError && File.Exists(s_WorkFileFN))
+            {
+                return errrc;
+            }
 
             // The work file is saved only when no line was flagged; otherwise nothing is saved and
             // the invalid-data code is returned.
@@ -289,8 +293,8 @@ namespace GarbeVel
                    i_read_sequence = i_Auto_Assign_Sequence;
                }
 
-               /* Parse out the comma-delimited fields in the Input String */
-               string[] line_strings = s.Split(',');
+               /* Parse out the comma-delimited fields in the Input String; a quoted field keeps its commas */
+               string[] line_strings = if_Col_Dict.SplitLine(s);
 
                 
                /* Loop through all the columns but process only those which have an assigned column index */

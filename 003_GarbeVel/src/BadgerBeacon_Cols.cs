@@ -167,9 +167,9 @@ namespace GarbeVel
             }
 
             col_idx = 0;
-            // Split on plain commas, so a quoted header containing a comma shifts every later
-            // index. Example: for "Account_ID,X,Meter_ID", Account_ID gets 0 and Meter_ID gets 2.
-            string[] arr_if_header = if_list[0].Split(',');
+            // Split on commas outside quotes, so a quoted header containing a comma keeps its
+            // place. Example: for "Account_ID,X,Meter_ID", Account_ID gets 0 and Meter_ID gets 2.
+            string[] arr_if_header = SplitLine(if_list[0]);
             foreach (string item in arr_if_header)
             {
                 test_item = item.Replace("\"", "");
@@ -215,6 +215,48 @@ namespace GarbeVel
             }
 
             return b_retval;
+        }
+
+        /// <summary>
+        /// Splits one CSV line on the commas that stand outside double quotes. A field that starts
+        /// with a quote runs to its closing quote, and a doubled quote inside it stands for one
+        /// quote; quotes elsewhere are kept as text.
+        /// </summary>
+        public static string[] SplitLine(string s_Line)
+        {
+            List<string> fields = new List<string>();
+            System.Text.StringBuilder field = new System.Text.StringBuilder();
+            bool b_quoted = false;
+            bool b_field_start = true;
+
+            for (int i = 0; i < s_Line.Length; i++)
+            {
+                char c = s_Line[i];
+                if (b_quoted && c == '"' && i + 1 < s_Line.Length && s_Line[i + 1] == '"')
+                {
+                    field.Append(c);
+                    i++;
+                }
+                else if (c == '"' && (b_quoted || b_field_start))
+                {
+                    b_quoted = !b_quoted;
+                }
+                else if (c == ',' && !b_quoted)
+                {
+                    fields.Add(field.ToString());
+                    field.Clear();
+                    b_field_start = true;
+                    continue;
+                }
+                else
+                {
+                    field.Append(c);
+                }
+                b_field_start = false;
+            }
+            fields.Add(field.ToString());
+
+            return fields.ToArray();
         }
 
         public Dictionary<string, if_Col> col_dict;

@@ -54,12 +54,16 @@ namespace GarbeVel
             List<string> list = new List<string>();
             cls_WorkFile wf = new cls_WorkFile();
             wf = wf.DeSerializeObjectFromFile(ref errrc, s_WorkFileFN);
+            // A work file that cannot be read returns its error, and no output file is written.
+            if (errrc != BosonCommonInterface.e_FileInfoError.FileInfoError_NoError)
+            {
+                return errrc;
+            }
 
             // a_RouteNo must be set through SetRouteFilter first; only routes named in it are
             // written.
             BuildTextListFromWorkFile(ref list, wf, pd);
 
-            // The file is written even when the work file load reported an error.
             errrc = bci.PutFileContents(list);
             if (errrc != BosonCommonInterface.e_FileInfoError.FileInfoError_NoError)
             {

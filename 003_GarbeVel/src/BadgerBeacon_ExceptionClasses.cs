@@ -116,8 +116,8 @@ namespace GarbeVel
          }
 
          /// <summary>
-         /// Rows are joined with plain commas and nothing is quoted, so a comma inside a
-         /// description or value shifts the later columns in that row.
+         /// Rows are joined with commas; a cell holding a comma or a quote is put in quotes, with
+         /// its quotes doubled, so it stays in its own column.
          /// </summary>
          public BosonCommonInterface.e_FileInfoError WriteExceptionsToFile()
          {
@@ -187,7 +187,8 @@ namespace GarbeVel
                          arr_out[arr_out.Length - 1] = if_ex.ref_qual6;
                          Array.Resize(ref arr_out, arr_out.Length + 1);
                          arr_out[arr_out.Length - 1] = if_ex.ref_dv6;
-                         writer.WriteLine(String.Join(",", arr_out));
+                         writer.WriteLine(String.Join(",", Array.ConvertAll(arr_out, c => c != null && (c.Contains(",") || c.Contains("\""))
+                             ? "\"" + c.Replace("\"", "\"\"") + "\"" : c)));
 
                      };
                  }
