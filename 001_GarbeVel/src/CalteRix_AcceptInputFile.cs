@@ -50,8 +50,8 @@ namespace GarbeVel
         }
         /// <summary>
         /// Reads the input file, merges its lines into the existing work file and writes the work
-        /// file back. A missing or unreadable input returns early; a contents-read failure is only
-        /// logged and processing continues with whatever lines were returned.
+        /// file back. A missing or unreadable input, or a work file that exists but cannot be
+        /// read, returns its error before anything is written.
         /// </summary>
         public BosonCommonInterface.e_FileInfoError CreateOrAppendWorkFile()
         {
@@ -72,6 +72,7 @@ namespace GarbeVel
             if (eRetval != BosonCommonInterface.e_FileInfoError.FileInfoError_NoError)
             {
                 System.Console.WriteLine("error on GetFileContents");
+                return eRetval;
             }
 
             //-------------------------------------------
@@ -87,6 +88,10 @@ namespace GarbeVel
 
             //-------------------------------
             cwf = cwf.DeSerializeObjectFromFile(ref eRetval, s_WorkFileFN);
+            if (eRetval != BosonCommonInterface.e_FileInfoError.FileInfoError_NoError && File.Exists(s_WorkFileFN))
+            {
+                return eRetval;
+            }
 
             LoadContentsFromTextList(lines, cwf);
 

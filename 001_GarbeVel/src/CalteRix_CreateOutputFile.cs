@@ -47,7 +47,7 @@ namespace GarbeVel
         }
         /// <summary>
         /// Loads the stored work file and writes one fixed-width line per meter of the filtered
-        /// routes; a failed write is logged and its error returned.
+        /// routes; a work file that cannot be read, or a failed write, returns its error.
         /// </summary>
         public BosonCommonInterface.e_FileInfoError CreateOutputFile(BosonCommonProcessedData pd)
         {
@@ -67,6 +67,10 @@ namespace GarbeVel
 
             //-------------------------------
             cwf = cwf.DeSerializeObjectFromFile(ref eRetval, s_WorkFileFN);
+            if (eRetval != BosonCommonInterface.e_FileInfoError.FileInfoError_NoError)
+            {
+                return eRetval;
+            }
 
             BuildTextListFromWorkFile(ref outLines, cwf, pd);
 
@@ -148,9 +152,10 @@ namespace GarbeVel
             string s_C_RLOW = "";
 
             string s_Read_Method = "";
+            string s_Reading = "";
 
-            // The processed reading is looked up by account and service number, but the line below
-            // uses only the work-file meter values either way.
+            // The processed reading is looked up by account and service number; the line below
+            // carries it in the first 9-digit reading field, or zeros when there is none.
             bool readingOK = pd.LookupReading(ref cpm, m.s_AccountID, m.s_Service_No);
 
             bRetValue = true;
@@ -161,7 +166,7 @@ namespace GarbeVel
                 //-----------------------
                 string s_Year = cpm.d_ReadingDateTime.Year.ToString();
                 string s_Date = string.Format("{0:00}{1:00}{2:00}", cpm.d_ReadingDateTime.Month, cpm.d_ReadingDateTime.Day, s_Year.Substring(2, 2));
-                string s_Reading = string.Format("{0:000000000}", cpm.i_Reading);
+                s_Reading = string.Format("{0:000000000}", cpm.i_Reading);
                 string s_Reader_ID = cpm.s_ReaderID;
 
                 string s_Time = string.Format("{0:00}{1:00}{2:00}", cpm.d_ReadingDateTime.Hour, cpm.d_ReadingDateTime.Minute, cpm.d_ReadingDateTime.Second);
@@ -174,7 +179,7 @@ namespace GarbeVel
             {
                 string s_Date = string.Format("{0:00}{1:00}{2:00}", 0, 0, 0);
 
-                string s_Reading = string.Format("{0:000000000}", 0);
+                s_Reading = string.Format("{0:000000000}", 0);
 
                 string s_Time = string.Format("{0:00}{1:00}{2:00}", 0, 0, 0);
 
@@ -202,7 +207,7 @@ namespace GarbeVel
             s_build.Append(s_Meter_Type);
             s_build.Append(" ");
             // Readings are zero-padded to 9 digits, e.g. 1234 becomes "000001234".
-            s_D_RHIS = string.Format("{0:000000000}", m.i_High_Reading);
+            s_D_RHIS = s_Reading;
             s_build.Append(s_D_RHIS);
             s_C_RLOW = string.Format("{0:000000000}", m.i_Low_Reading);
             s_build.Append(s_C_RLOW);

@@ -59,19 +59,26 @@ namespace BosonCE.Tests
         }
 
         [Fact]
-        public void AcceptInput_MissingInput_ReturnsFileNotFound_AndWritesNoWorkFile()
+        public void AcceptInput_MissingInputOrUnreadableWorkFile_ReturnsTheError_AndWritesNoWorkFile()
         {
             Assert.Equal(FileInfoError.FileInfoError_FileNotFound, Accept("none.dat", "work.xml"));
             Assert.False(File.Exists("work.xml"));
+
+            Write("in.dat", CalteRixLine("ACC1", "42", "1 MAIN ST", "SMITH", "B", 1, 1));
+            Write("work.xml", "<cls_WorkFile><Route_List>");
+            Assert.Equal(FileInfoError.FileInfoError_ReadFileFailure, Accept("in.dat", "work.xml"));
+            Assert.Equal("<cls_WorkFile><Route_List>", File.ReadAllText("work.xml").Trim());
         }
 
         [Fact]
-        public void CreateOutput_WritesListedRoutesInInputLayout_AndMapsReadMethodBack()
+        public void CreateOutput_WritesListedRoutesInInputLayoutWithTheNewReading_AndMapsReadMethodBack()
         {
             Write("in.dat", CalteRixLine("ACC1", "42", "1 MAIN ST", "SMITH", "B", 1234, 555),
-                            CalteRixLine("ACC2", "42", "2 MAIN ST", "JONES", "M", 99, 7));
+                            CalteRixLine("ACC2", "42", "2 MAIN ST", "NUÑEZ", "M", 99, 7));
             Accept("in.dat", "work.xml");
+            WriteUnload("c:/Boson/current/unload/unload01.xml", new[] { "0000", "ACC1", "", "R", "1300", "", "", "" });
             var pd = new BosonCommonProcessedData();
+            pd.LoadUnloadedFiles();
 
             var co = new CalteRix_CreateOutputFile();
             co.SetWorkFileFN("work.xml");
@@ -81,13 +88,18 @@ namespace BosonCE.Tests
 
             string[] lines = File.ReadAllLines("out.dat");
             Assert.Equal(2, lines.Length);
-            Assert.Equal("  ACC1           00000042" + "1 MAIN ST".PadRight(18) + "WW 000001234000000010" + "SMITH".PadRight(20)
+            Assert.Equal("  ACC1           00000042" + "1 MAIN ST".PadRight(18) + "WW 000001300000000010" + "SMITH".PadRight(20)
                 + "SEQACC1".PadRight(20) + "ADDR2".PadRight(20) + "B00000555", lines[0]);
+            // A meter without a reading carries zeros; the name keeps its non-ASCII letter.
+            Assert.Contains("WW 000000000000000010NUÑEZ ", lines[1]);
             Assert.EndsWith("M00000007", lines[1]);
 
             co.SetRouteFilter(new[] { "42" });
             co.CreateOutputFile(pd);
             Assert.Equal("", File.ReadAllText("out.dat"));
+
+            co.SetWorkFileFN("none.xml");
+            Assert.Equal(FileInfoError.FileInfoError_ReadFileFailure, co.CreateOutputFile(pd));
         }
     }
 
@@ -128,6 +140,23 @@ namespace BosonCE.Tests
             Assert.Equal(Header, m.s_OrigHeader);
             Assert.Equal("A2,Name Two,L2,2 Main,SP2,W,12,5,M2,4,100,200,50,C", m.s_OrigInput);
             Assert.StartsWith("Description,Error or Warning,Data Value", File.ReadAllText("exceptions.csv"));
+        }
+
+        [Fact]
+        public void AcceptInput_QuotedFieldKeepsItsComma()
+        {
+            Assert.Equal(FileInfoError.FileInfoError_NoError, Accept(Header, "A1,\"Smith, John\",L1,1 Main,SP1,W,12,5,M1,3,100,200,50,C"));
+            cls_Meter m = WorkFile().Route_List[0].Meter_List[0];
+            Assert.Equal(new object[] { "Smith, John", "L1", "SP1", "12", 100, "M1" },
+                new object[] { m.s_Name, m.s_LocationID, m.s_Service_No, m.s_RouteNo, m.i_Previous_Reading, m.s_MeterID });
+        }
+
+        [Fact]
+        public void AcceptInput_UnreadableWorkFile_ReturnsReadFailure_AndKeepsIt()
+        {
+            Write("work.xml", "<cls_WorkFile><Route_List>");
+            Assert.Equal(FileInfoError.FileInfoError_ReadFileFailure, Accept(Header, "A1,N,L1,1 Main,SP1,W,12,5,M1,1,0,0,0,C"));
+            Assert.Equal("<cls_WorkFile><Route_List>", File.ReadAllText("work.xml").Trim());
         }
 
         [Fact]
@@ -208,6 +237,11 @@ namespace BosonCE.Tests
                 Header + ",Tamper_Mode,Read_Code,Trouble_Code,Read_Method,Current_Read,Current_Read_Time,Reader_Initials,Read_Code_1,Read_Code_2,Read_Code_3",
                 "A1,N,L1,1 Main,SP1,W,12,5,M1,1,0,0,0,C,,R,,d,1234,2026-03-05 14:07:09,BosonCE,,,",
                 "A2,N,L2,2 Main,SP2,W,12,5,M2,2,0,0,0,C,,N,,N,,,,,," }, File.ReadAllLines("out.csv"));
+
+            File.Delete("out.csv");
+            bo.SetWorkFileFN("none.xml");
+            Assert.Equal(FileInfoError.FileInfoError_ReadFileFailure, bo.CreateOutputFile(pd));
+            Assert.False(File.Exists("out.csv"));
         }
     }
 }
