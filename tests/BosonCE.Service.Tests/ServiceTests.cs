@@ -62,6 +62,13 @@ namespace BosonCE.Tests
             Assert.Equal("<second/>", service.XMLLoadFile());
             Assert.Equal("<first/>", File.ReadAllText(LoadPath + "load01.xml"));
             Assert.Equal("<second/>", File.ReadAllText(LoadPath + "load02.xml"));
+
+            // When the archive name is taken the move fails: the file stays and is not handed out.
+            for (int i = 3; i <= 100; i++)
+                File.WriteAllText(LoadPath + "load" + i.ToString("D2") + ".xml", "<old/>");
+            File.WriteAllText(LoadPath + "load.xml", "<third/>");
+            Assert.Equal("Failed to archive load file.", service.XMLLoadFile());
+            Assert.Equal("FileExist:true", service.XMLLoadFileExist());
         }
 
         [Fact]
@@ -73,6 +80,11 @@ namespace BosonCE.Tests
             Assert.Equal("OK.02", service.XMLPutUnLoadFile(new XmlRequestData { xmldoc = "{UnloadFile/}" }).Response);
             Assert.Equal("<UnloadFile><Route/></UnloadFile>", File.ReadAllText(UnloadPath + "unload01.xml"));
             Assert.Equal("<UnloadFile/>", File.ReadAllText(UnloadPath + "unload02.xml"));
+
+            for (int i = 3; i <= 99; i++)
+                File.WriteAllText(UnloadPath + "unload" + i.ToString("D2") + ".xml", "<UnloadFile/>");
+            Assert.Equal("Failed: no free unload file name.", service.XMLPutUnLoadFile(new XmlRequestData { xmldoc = "{UnloadFile/}" }).Response);
+            Assert.False(File.Exists(UnloadPath + "unload100.xml"));
         }
 
         [Fact]

@@ -123,8 +123,8 @@ namespace BosonCEServiceLibrary
                 }
             }
 
-            // Reads the load file before archiving it, so the caller gets its text even if the
-            // move fails. A missing load file throws here, since this method never checks that it
+            // Reads the load file before archiving it; the caller gets its text only when the move
+            // succeeds. A missing load file throws here, since this method never checks that it
             // exists.
             s_Result = System.IO.File.ReadAllText(s_Load_FN);
 
@@ -133,12 +133,13 @@ namespace BosonCEServiceLibrary
             try
             {
                 // Renames the load file to the free numbered name, e.g. load03.xml when load01 and
-                // load02 exist, so the next poll sees no waiting file. A failed move is ignored
-                // and the same file is returned again on the next call.
+                // load02 exist, so the next poll sees no waiting file. A failed move leaves the
+                // file waiting and answers a failure instead of its text, so it is not taken twice.
                 System.IO.File.Move(s_Load_FN, s_Load_FN_Path + s_File_Name);
             }
             catch
             {
+                s_Result = "Failed to archive load file.";
             }
 
             return s_Result;
@@ -224,10 +225,16 @@ namespace BosonCEServiceLibrary
                 }
             }
             
+            // With unload01 to unload99 all present there is no free name, and the document is
+            // refused rather than written over another one.
+            if (i_Next == 100)
+            {
+                result.Response = "Failed: no free unload file name.";
+                return result;
+            }
+
             s_File_Name = "unload" + i_Next.ToString("D2") + ".xml";
 
-            // WriteAllText overwrites an existing file, so with 99 files present unload100.xml is
-            // reused on every call.
             System.IO.File.WriteAllText(s_Unload_FN_Path + s_File_Name, s_Result);
 
             s_Result = "OK." + i_Next.ToString("D2");
