@@ -22,7 +22,8 @@ namespace VelreRex
             service.ServiceName = "PriteTra-CommServer";
             service.Description = "PriteTra Communication Service";
             // Delayed automatic start runs the service after the other automatic services have
-            // started at boot.
+            // started at boot; it takes effect only with the automatic start type.
+            service.StartType = ServiceStartMode.Automatic;
             service.DelayedAutoStart = true;
             Installers.Add(process);   
             Installers.Add(service);
