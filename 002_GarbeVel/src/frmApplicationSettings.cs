@@ -423,6 +423,7 @@ namespace GarbeVel
                 p.s_Prompt = "Unable to Open Settings.  Contact Support for resolution.";
                 p.s_Explain = "";
                 p.ShowDialog();
+                p.Dispose();
                 Close();
             }
             // Values are loaded into the grid objects before the interface grid is selected, so

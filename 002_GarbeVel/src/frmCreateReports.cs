@@ -269,7 +269,7 @@ namespace GarbeVel
                         r["i_Number_Of_Decimals"] = meter.i_Number_Of_Decimals;
                         r["s_Read_Method"] = meter.s_Read_Method;
                         r["i_Previous_Reading"] = meter.i_Previous_Reading;
-                        r["i_High_Consumption"] = meter.i_High_Reading; // Test
+                        r["i_High_Consumption"] = meter.i_High_Consumption;
                         r["i_Low_Consumption"] = meter.i_Low_Consumption;
                         r["i_High_Reading"] = meter.i_High_Reading;
                         r["i_Low_Reading"] = meter.i_Low_Reading;

@@ -465,7 +465,7 @@ namespace GarbeVel
 
 
 
-            public void Settings_EntryParamaters_Grid()
+            public Settings_EntryParameters_Grid()
             {
                 // Alternative Installation method:
                 m_dctd = ProviderInstaller.Install(this);
@@ -499,7 +499,7 @@ namespace GarbeVel
             /// </summary>
             public eYesNoPromptForPartialUploads m_PromptForPartialUploads;
 
-            public void Settings_Synchronization1_Grid()
+            public Settings_Synchronization_Grid()
             {
                 // Alternative Installation method:
                 m_dctd = ProviderInstaller.Install(this);                

@@ -262,6 +262,7 @@ namespace GarbeVel
                 p1.s_Explain = "";
                 p1.ShowDialog();
                 ExitApp();
+                return;
             }
 
             //CODES
@@ -276,6 +277,7 @@ namespace GarbeVel
                 p1.s_Explain = "";
                 p1.ShowDialog();
                 ExitApp();
+                return;
             }
             //HHPARAMS
             globals.hhparams = new cls_HHParams();
@@ -289,6 +291,7 @@ namespace GarbeVel
                 p1.s_Explain = "";
                 p1.ShowDialog();
                 ExitApp();
+                return;
             }
         }//private void BuildBlankEnvironment()
         /// <summary>
@@ -405,6 +408,7 @@ namespace GarbeVel
                     p1.s_Explain = "";
                     p1.ShowDialog();
                     ExitApp();
+                    return;
                 }
 
                 //CODES
@@ -420,13 +424,13 @@ namespace GarbeVel
                     p1.s_Explain = "";
                     p1.ShowDialog();
                     ExitApp();
+                    return;
                 }
                 //HHPARAMS
 
                 this.globals.hhparams = new cls_HHParams();
                 this.globals.hhparams.s_FN = this.s_HHParamsFN;
-                this.globals.hhparams.Open();
-                if (i_Err != cls_Codes.e_CodesError.CodesError_NoError)
+                if (this.globals.hhparams.Open() != cls_HHParams.e_HHParamsError.HHParamsError_NoError)
                 {
                     frmIonPrompt p1 = new frmIonPrompt();
                     p1.PromptFormType = ePromptFT.ePromptFT_Notification;
@@ -435,6 +439,7 @@ namespace GarbeVel
                     p1.s_Explain = "";
                     p1.ShowDialog();
                     ExitApp();
+                    return;
                 }
 
                 // Loading routes reads the work file and all unloaded data, so a wait cursor is

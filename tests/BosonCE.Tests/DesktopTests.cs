@@ -89,6 +89,29 @@ namespace BosonCE.Tests
         }
 
         [Fact]
+        public void HHParamsFileUnreadable_IsReportedAndEndsTheStart()
+        {
+            StartedMain().Dispose();
+            File.WriteAllText("c:/Boson/config/hhparams.xml", "not xml");
+            var main = new frmMain();
+            Handler(main, "frmMain_Load");
+            var titles = new System.Collections.Generic.List<string>();
+            var closer = new Timer { Interval = 50 };
+            closer.Tick += (s, e) =>
+            {
+                foreach (frmIonPrompt p in Application.OpenForms.OfType<frmIonPrompt>().ToList())
+                {
+                    titles.Add(p.s_FormTitle);
+                    p.Close();
+                }
+            };
+            closer.Start();
+            Call(main, "VerifyBuildEnvironment");
+            closer.Stop();
+            Assert.Equal(new[] { "HHParams Open Error" }, titles);
+        }
+
+        [Fact]
         public void RouteGrid_ShowsWorkFileRoutesWithUnloadedProgress_AndRefreshRereads()
         {
             StartedMain().Dispose();
@@ -199,7 +222,7 @@ namespace BosonCE.Tests
         public void CreateReports_EachStyleShowsTheAccountRowsInTheViewer_AndNeedsAStyle()
         {
             frmMain main = StartedMain();
-            AcceptCalteRix(main, CalteRixLine("ACC1", "1", "A", "N", "B", 0, 0), CalteRixLine("ACC2", "1", "B", "N", "B", 0, 0));
+            AcceptCalteRix(main, CalteRixLine("ACC1", "1", "A", "N", "B", 1234, 0), CalteRixLine("ACC2", "1", "B", "N", "B", 0, 0));
             WriteUnload("c:/Boson/current/unload/unload01.xml", new[] { "0000", "ACC1", "", "S", "0", "07", "", "" });
 
             var guard = new frmCreateReports();
@@ -221,6 +244,8 @@ namespace BosonCE.Tests
                 DataTable table = (DataTable)shown.DataSource;
                 Assert.Equal("dtAccount", table.TableName);
                 Assert.Equal(new[] { "S", "N" }, table.Rows.Cast<DataRow>().Select(r => (string)r["s_Read_Status"]));
+                Assert.Equal(new[] { 1234, 0 }, table.Rows.Cast<DataRow>().Select(r => (int)r["i_High_Reading"]));
+                Assert.Equal(new[] { 0, 0 }, table.Rows.Cast<DataRow>().Select(r => (int)r["i_High_Consumption"]));
                 f.Close();
             }
         }
