@@ -3,8 +3,7 @@ using System.Data;
 namespace GarbeVel
 {
     /// <summary>
-    /// The reports' data set. It holds three tables of its own, so the first table a form adds is
-    /// Tables[3], the one every report is bound to by position.
+    /// The reports' data set. It holds three tables of its own, and the forms add theirs after them.
     /// </summary>
     public class ReportDataSet : DataSet
     {

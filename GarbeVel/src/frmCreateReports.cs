@@ -75,14 +75,13 @@ namespace GarbeVel
 
             labelResults.Text = "";
 
-            // Every report binds ds.Tables[3] by position. Adding, removing or reordering tables
-            // in ds changes what all five reports receive.
+            // Every report is bound to dtAccount.
             switch (comboBoxReportChoice.SelectedIndex)
             {
                 case 0: // Skipped Account Report
                     var rptSkippedAccount = new GarbeVel.rptSkippedAccount();
 
-                    rptSkippedAccount.SetDataSource(ds.Tables[3]);
+                    rptSkippedAccount.SetDataSource(dtAccount);
                     reportViewer.ReportSource = rptSkippedAccount;
                     reportViewer.Refresh();
                     // The choice is locked once a report is bound, since the table can't be
@@ -93,7 +92,7 @@ namespace GarbeVel
                 case 1: // Trouble Codes and Comments Report
                     var rptTroubleCodeAndComments = new GarbeVel.rptTroubleCodeAndComments();
 
-                    rptTroubleCodeAndComments.SetDataSource(ds.Tables[3]);
+                    rptTroubleCodeAndComments.SetDataSource(dtAccount);
                     reportViewer.ReportSource = rptTroubleCodeAndComments;
                     reportViewer.Refresh();
                     comboBoxReportChoice.Enabled = false;
@@ -102,7 +101,7 @@ namespace GarbeVel
                 case 2: // Reading Detail Report
                     var rptReadingDetail = new GarbeVel.rptReadingDetail();
 
-                    rptReadingDetail.SetDataSource(ds.Tables[3]);
+                    rptReadingDetail.SetDataSource(dtAccount);
                     reportViewer.ReportSource = rptReadingDetail;
                     reportViewer.Refresh();
                     comboBoxReportChoice.Enabled = false;
@@ -111,7 +110,7 @@ namespace GarbeVel
                 case 3: // Audited Account Report
                     var rptAuditedAccount = new GarbeVel.rptAuditedAccount();
 
-                    rptAuditedAccount.SetDataSource(ds.Tables[3]);
+                    rptAuditedAccount.SetDataSource(dtAccount);
                     reportViewer.ReportSource = rptAuditedAccount;
                     reportViewer.Refresh();
                     comboBoxReportChoice.Enabled = false;
@@ -120,7 +119,7 @@ namespace GarbeVel
                 case 4: // High/Low/Consumption Account Report
                     var rptHighLowConsumption = new GarbeVel.rptHighLowConsumption();
 
-                    rptHighLowConsumption.SetDataSource(ds.Tables[3]);
+                    rptHighLowConsumption.SetDataSource(dtAccount);
                     reportViewer.ReportSource = rptHighLowConsumption;
                     reportViewer.Refresh();
                     comboBoxReportChoice.Enabled = false;
@@ -409,14 +408,11 @@ namespace GarbeVel
 
         private bool ConfigureGrid()
         {
-            bool N_Success = true;
+            bool B_Success = true;
 
             dataGridRoutes.AutoGenerateColumns = false;
             dataGridRoutes.DataSource = dtRoute;
             dataGridRoutes.AllowUserToResizeColumns = false;
-
-            DataGridTableStyle tableStyle = new DataGridTableStyle();
-            tableStyle.MappingName = "Route";
 
             DataGridViewTextBoxColumn cc = new DataGridViewTextBoxColumn();
             cc.HeaderText = "Route";
@@ -425,7 +421,7 @@ namespace GarbeVel
             cc.Name = "s_RouteNo";
             dataGridRoutes.Columns.Add(cc);
             
-            return N_Success;
+            return B_Success;
         }
 
         /// <summary>
