@@ -692,10 +692,10 @@ namespace GarbeVel
 
         private void applicationSettingsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            frmApplicationSettings form = (new frmApplicationSettings()
+            frmApplicationSettings form = new frmApplicationSettings()
             {
                 globals = globals
-            });
+            };
             form.ShowDialog();
         }
 
@@ -727,7 +727,7 @@ namespace GarbeVel
         {
             // The archive folder is named after the current local time. hh is a 12-hour clock, so
             // the tt AM/PM suffix keeps morning and afternoon runs apart.
-            String dir = new String((s_ArchivePath + String.Format("/{0:yyyy-MM-dd_hh-mm-ss-tt}", DateTime.Now)).ToCharArray());
+            String dir = s_ArchivePath + String.Format("/{0:yyyy-MM-dd_hh-mm-ss-tt}", DateTime.Now);
 
             frmArchivePreviousCycle f = new frmArchivePreviousCycle(s_CurrentPath, dir);
             f.ShowDialog();
@@ -1035,7 +1035,6 @@ namespace GarbeVel
             IDColumn.Unique = false;
             this.dtRoute.Columns.Add(IDColumn);
 
-            // Route is the table name ConfigureGrid maps to.
             ds.Tables.Add(dtRoute);
 
             dtRouteProgress = new System.Data.DataTable();
@@ -1127,8 +1126,6 @@ namespace GarbeVel
                 r["i_Completed_Count"] = 0;
                 foreach (DataRow rp in dtRouteProgress.Rows)
                 {
-                    rp["s_RouteNo"].ToString();
-                    r["s_RouteNo"].ToString();
                     // Routes are matched by route number as text. If two progress rows share a
                     // number, the later one wins. Every route scans every progress row.
                     if (rp["s_RouteNo"].ToString() == r["s_RouteNo"].ToString())
@@ -1156,9 +1153,6 @@ namespace GarbeVel
             this.dataGridRoutes.AutoGenerateColumns = false;
             this.dataGridRoutes.DataSource = dtRoute;
             this.dataGridRoutes.AllowUserToResizeColumns = false;
-            DataGridTableStyle dgAccts = new DataGridTableStyle();
-            dgAccts.MappingName = "Route";
-
             DataGridViewTextBoxColumn dgtbcColumn;
 
             dgtbcColumn = new DataGridViewTextBoxColumn();
