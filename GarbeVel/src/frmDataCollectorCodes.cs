@@ -133,7 +133,7 @@ namespace GarbeVel
                 System.ComponentModel.Category("Skip Codes"),
                 System.ComponentModel.Description("Skip Code 06."),
 				Id(1, 1)]
-                public string PropSkipCode06
+                public string PropDataSkipCode06
                 {
                     get { return m_Skip_Code_06; }
                     set { m_Skip_Code_06 = value; }
@@ -142,7 +142,7 @@ namespace GarbeVel
                 System.ComponentModel.Category("Skip Codes"),
                 System.ComponentModel.Description("Skip Code 07."),
 				Id(1, 1)]
-                public string PropSkipCode07
+                public string PropDataSkipCode07
                 {
                     get { return m_Skip_Code_07; }
                     set { m_Skip_Code_07 = value; }
@@ -202,15 +202,13 @@ namespace GarbeVel
                 public string m_Trouble_Code_10 = s_Trouble_Code_10;
 
                 /// <summary>
-                /// These property names repeat those of the skip grid. The user sees only
-                /// DisplayName and Category, so a renamed property here changes nothing on screen,
-                /// but reflection or descriptor code keyed by name would see the skip grid's names.
+                /// The user sees only DisplayName and Category, not these property names.
                 /// </summary>
                 [System.ComponentModel.DisplayName("01"),
                 System.ComponentModel.Category("Trouble Codes"),
                 System.ComponentModel.Description("Trouble Code 01"),
 				Id(1, 1)]
-                public string PropDataSkipCode01
+                public string PropDataTroubleCode01
                 {
                     get { return m_Trouble_Code_01; }
                     set { m_Trouble_Code_01 = value; }
@@ -219,7 +217,7 @@ namespace GarbeVel
                 System.ComponentModel.Category("Trouble Codes"),
                 System.ComponentModel.Description("Trouble Code 02."),
 				Id(1, 1)]
-                public string PropDataSkipCode02
+                public string PropDataTroubleCode02
                 {
                     get { return m_Trouble_Code_02; }
                     set { m_Trouble_Code_02 = value; }
@@ -228,7 +226,7 @@ namespace GarbeVel
                 System.ComponentModel.Category("Trouble Codes"),
                 System.ComponentModel.Description("Trouble Code 03."),
 				Id(1, 1)]
-                public string PropDataSkipCode03
+                public string PropDataTroubleCode03
                 {
                     get { return m_Trouble_Code_03; }
                     set { m_Trouble_Code_03 = value; }
@@ -237,7 +235,7 @@ namespace GarbeVel
                 System.ComponentModel.Category("Trouble Codes"),
                 System.ComponentModel.Description("Trouble Code 04."),
 				Id(1, 1)]
-                public string PropDataSkipCode04
+                public string PropDataTroubleCode04
                 {
                     get { return m_Trouble_Code_04; }
                     set { m_Trouble_Code_04 = value; }
@@ -246,7 +244,7 @@ namespace GarbeVel
                 System.ComponentModel.Category("Trouble Codes"),
                 System.ComponentModel.Description("Trouble Code 05."),
 				Id(1, 1)]
-                public string PropDataSkipCode05
+                public string PropDataTroubleCode05
                 {
                     get { return m_Trouble_Code_05; }
                     set { m_Trouble_Code_05 = value; }
@@ -255,7 +253,7 @@ namespace GarbeVel
                 System.ComponentModel.Category("Trouble Codes"),
                 System.ComponentModel.Description("Trouble Code 06."),
 				Id(1, 1)]
-                public string PropSkipCode06
+                public string PropDataTroubleCode06
                 {
                     get { return m_Trouble_Code_06; }
                     set { m_Trouble_Code_06 = value; }
@@ -264,7 +262,7 @@ namespace GarbeVel
                 System.ComponentModel.Category("Trouble Codes"),
                 System.ComponentModel.Description("Trouble Code 07."),
 				Id(1, 1)]
-                public string PropSkipCode07
+                public string PropDataTroubleCode07
                 {
                     get { return m_Trouble_Code_07; }
                     set { m_Trouble_Code_07 = value; }
@@ -273,7 +271,7 @@ namespace GarbeVel
                 System.ComponentModel.Category("Trouble Codes"),
                 System.ComponentModel.Description("Trouble Code 08."),
 				Id(1, 1)]
-                public string PropDataSkipCode08
+                public string PropDataTroubleCode08
                 {
                     get { return m_Trouble_Code_08; }
                     set { m_Trouble_Code_08 = value; }
@@ -282,7 +280,7 @@ namespace GarbeVel
                 System.ComponentModel.Category("Trouble Codes"),
                 System.ComponentModel.Description("Trouble Codes 09."),
 				Id(1, 1)]
-                public string PropDataSkipCode09
+                public string PropDataTroubleCode09
                 {
                     get { return m_Trouble_Code_09; }
                     set { m_Trouble_Code_09 = value; }
@@ -291,7 +289,7 @@ namespace GarbeVel
                 System.ComponentModel.Category("Trouble Codes"),
                 System.ComponentModel.Description("Trouble Code 10."),
 				Id(1, 1)]
-                public string PropDataSkipCode10
+                public string PropDataTroubleCode10
                 {
                     get { return m_Trouble_Code_10; }
                     set { m_Trouble_Code_10 = value; }
