@@ -79,7 +79,7 @@ namespace GarbeVel
             {
                 XmlSerializer xsCodes = new XmlSerializer(typeof(cls_Codes));
 
-                cls_Codes readCodes = new cls_Codes();
+                cls_Codes readCodes;
                 using (StreamReader file = new System.IO.StreamReader(s_FN))
                 {
                     readCodes = (cls_Codes)xsCodes.Deserialize(file);

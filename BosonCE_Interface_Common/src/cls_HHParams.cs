@@ -88,7 +88,7 @@ namespace GarbeVel
             {
                 XmlSerializer xsParams = new XmlSerializer(typeof(cls_HHParams));
 
-                cls_HHParams readParams = new cls_HHParams();
+                cls_HHParams readParams;
                 using (StreamReader file = new System.IO.StreamReader(this.s_FN))
                 {
                     readParams = (cls_HHParams)xsParams.Deserialize(file);

@@ -147,7 +147,7 @@ namespace GarbeVel
             {
                 XmlSerializer serializer = new XmlSerializer(typeof(cls_Settings));
 
-                cls_Settings tempSettings = new cls_Settings();
+                cls_Settings tempSettings;
 
                 using (StreamReader reader = new StreamReader(s_FN))
                 {            
@@ -159,7 +159,6 @@ namespace GarbeVel
 
                     s_Input_FN = tempSettings.s_Input_FN;
                     s_Input_FN_Path = tempSettings.s_Input_FN_Path;
-                    s_Input_Source_FN = tempSettings.s_Input_Source_FN;
                     s_Input_Source_FN = tempSettings.s_Input_Source_FN;
                     s_Input_Source_FN_Path = tempSettings.s_Input_Source_FN_Path;
                     s_CopyInputSource = tempSettings.s_CopyInputSource;

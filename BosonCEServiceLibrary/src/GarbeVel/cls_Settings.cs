@@ -93,7 +93,7 @@ namespace GarbeVel
             {
                 XmlSerializer xmlSerializer = new XmlSerializer(typeof(cls_Settings));
 
-                cls_Settings theSettings = new cls_Settings();
+                cls_Settings theSettings;
 
                 using (StreamReader reader = new StreamReader(s_FN))
                 {
@@ -102,7 +102,6 @@ namespace GarbeVel
                     s_LicenseeName = theSettings.s_LicenseeName;
                     s_Input_FN = theSettings.s_Input_FN;
                     s_Input_FN_Path = theSettings.s_Input_FN_Path;
-                    s_Input_Source_FN = theSettings.s_Input_Source_FN;
                     s_Input_Source_FN = theSettings.s_Input_Source_FN;
                     s_Input_Source_FN_Path = theSettings.s_Input_Source_FN_Path;
                     s_WorkFile_FN = theSettings.s_WorkFile_FN;
