@@ -80,15 +80,15 @@ namespace BosonCEServiceLibrary
 
         public string XMLLoadFile()
         {
-            string s = "";
+            string s_Error_Msg = "";
             int i_Next;
             Boolean b_Exists;
             String s_File_Name, s_Result;
 
             cls_Settings settings = new cls_Settings();
-            // On failure the detail in s is not passed on; the caller only gets the fixed text
-            // below.
-            if (!LoadSettings(ref settings, ref s))
+            // On failure the detail in s_Error_Msg is not passed on; the caller only gets the
+            // fixed text below.
+            if (!LoadSettings(ref settings, ref s_Error_Msg))
             {
                 s_Result = "Failed to load settings.";
                 return s_Result;
@@ -149,11 +149,11 @@ namespace BosonCEServiceLibrary
 
         public string XMLLoadFileExist()
         {
-            string s = "";
+            string s_Error_Msg = "";
             string s_Result;
 
             cls_Settings settings = new cls_Settings();
-            if (!LoadSettings(ref settings, ref s))
+            if (!LoadSettings(ref settings, ref s_Error_Msg))
             {
                 s_Result = "Failed to load settings.";
                 return s_Result;
@@ -184,10 +184,10 @@ namespace BosonCEServiceLibrary
             int i_Next;
             String s_File_Name, s_Result;
             Boolean b_Exists;
-            string s = "";
+            string s_Error_Msg = "";
 
             cls_Settings settings = new cls_Settings();
-            if (!LoadSettings(ref settings, ref s))
+            if (!LoadSettings(ref settings, ref s_Error_Msg))
             {
                 s_Result = "Failed to load settings.";
                 result.Response = s_Result;
