@@ -4,9 +4,6 @@ using System.Xml;
 using System.Xml.Serialization;
 using System.Collections.Generic;
 
-
-using GarbeVel;
-
 namespace GarbeVel
 {
     // Used to create or open Unload Files xml files
@@ -602,8 +599,7 @@ namespace GarbeVel
 
         public BosonCommonInterface.e_FileInfoError SerializeObjectToFile(string s_XML_FN)
             {
-            BosonCommonInterface.e_FileInfoError err = new BosonCommonInterface.e_FileInfoError();
-            err = BosonCommonInterface.e_FileInfoError.FileInfoError_NoError;
+            BosonCommonInterface.e_FileInfoError err = BosonCommonInterface.e_FileInfoError.FileInfoError_NoError;
             try
                 {
                 using (StreamWriter sw = new StreamWriter(s_XML_FN))
@@ -667,7 +663,6 @@ namespace GarbeVel
 
                     ProcessedMeter.s_AccountID = MeterArray["s_AccountID"].InnerText;
                     ProcessedMeter.s_RouteNo = MeterArray["s_RouteNo"].InnerText;
-                    ProcessedMeter.s_AccountID = MeterArray["s_AccountID"].InnerText;
                     ProcessedMeter.s_Service_No = MeterArray["s_Service_No"].InnerText;
                     // Only s_LocationID, s_Audit_Code and s_Audit_Image may be absent. A missing
                     // location leaves the value null, while missing audit fields become empty
@@ -803,8 +798,7 @@ namespace GarbeVel
 
         public BosonCommonInterface.e_FileInfoError SerializeObjectToFile(string s_XML_FN)
             {
-            BosonCommonInterface.e_FileInfoError err = new BosonCommonInterface.e_FileInfoError();
-            err = BosonCommonInterface.e_FileInfoError.FileInfoError_NoError;
+            BosonCommonInterface.e_FileInfoError err = BosonCommonInterface.e_FileInfoError.FileInfoError_NoError;
             try
                 {
                 using (StreamWriter sw = new StreamWriter(s_XML_FN))
