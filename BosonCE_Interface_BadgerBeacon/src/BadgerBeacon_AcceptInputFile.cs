@@ -193,9 +193,6 @@ namespace GarbeVel
 
             string s_text;
             int col_idx;
-            // Must equal the not-assigned index used in if_Col_Dict, or unmapped columns would be
-            // read.
-            const int indexReaderInitialsNotAssigned = -1;
             int i_Auto_Assign_Sequence = 0;
             int lines_processed = 0;
             int lines_skipped = 0;
@@ -302,7 +299,7 @@ namespace GarbeVel
                {
                    col_idx = pair.Value.col_idx;
 
-                   if (col_idx != indexReaderInitialsNotAssigned)
+                   if (col_idx != if_Col_Dict.col_idx_not_assigned)
                    {
                        /* verify there is data at that column index */
                        if (col_idx < line_strings.Length)

@@ -59,7 +59,7 @@ namespace GarbeVel
         /// <summary>
         /// Marks a column that has not been found in the header row.
         /// </summary>
-        private const int col_idx_not_assigned = -1;
+        public const int col_idx_not_assigned = -1;
 
         public if_Col_Dict()
         {
