@@ -3,7 +3,6 @@ using System.Collections;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using System.Data.OleDb;
 using System.IO;
 using DynamicTypeDescriptor;
 
@@ -333,18 +332,18 @@ namespace GarbeVel
             ht_SettingsCategory = new Hashtable();
             cls_Settings_Category scc;
             // index = 1
-            string m_tag = "Interface";
-            string m_category = "Billing System Interface";
-            row[0] = m_tag; dataGridSettingsCategories.Rows.Add(row);
-            scc = new cls_Settings_Category(m_tag, m_category);
+            string s_Category = "Interface";
+            string s_CategoryDescription = "Billing System Interface";
+            row[0] = s_Category; dataGridSettingsCategories.Rows.Add(row);
+            scc = new cls_Settings_Category(s_Category, s_CategoryDescription);
             // Only the Interface category is entered in ht_SettingsCategory. The File Paths row
             // exists only in the grid.
-            ht_SettingsCategory.Add(m_tag, scc);
+            ht_SettingsCategory.Add(s_Category, scc);
             // index = 2
-            m_tag = "File Paths";
-            m_category = "Configure File Paths";
-            row[0] = m_tag; dataGridSettingsCategories.Rows.Add(row);
-            m_tag = "";
+            s_Category = "File Paths";
+            s_CategoryDescription = "Configure File Paths";
+            row[0] = s_Category; dataGridSettingsCategories.Rows.Add(row);
+            s_Category = "";
         }
         private void SetupDataGridSettingsCategory()
         {
@@ -428,7 +427,7 @@ namespace GarbeVel
             }
             // Values are loaded into the grid objects before the interface grid is selected, so
             // the grid first shows the stored settings rather than defaults.
-            bool msm_success = LoadSettings(ref sipg);
+            bool success = LoadSettings(ref sipg);
 
             // load settings category
             propertyGrid1.SelectedObject = sipg;
