@@ -211,7 +211,6 @@ namespace GarbeVel
             i_ErrorCode = BuildBlankCurrentEnvironment();
             if (i_ErrorCode == 1)
             {
-                i_ErrorCode = 1;
                 s_ErrorDescr = "Unable to create Blank Current Folder(s).";
                 return;
             }
@@ -414,8 +413,8 @@ namespace GarbeVel
                 //CODES
                 this.globals.codes = new cls_Codes();         //Codes file is global and stored in this object globals.codes
                 this.globals.codes.s_FN = this.s_CodesFN;
-                cls_Codes.e_CodesError i_Err = this.globals.codes.Open();
-                if (i_Err != cls_Codes.e_CodesError.CodesError_NoError)
+                cls_Codes.e_CodesError e_Err = this.globals.codes.Open();
+                if (e_Err != cls_Codes.e_CodesError.CodesError_NoError)
                 {
                     frmIonPrompt p1 = new frmIonPrompt();
                     p1.PromptFormType = ePromptFT.ePromptFT_Notification;
