@@ -39,7 +39,6 @@ namespace GarbeVel
             s_Input_FN = "";
             s_Input_FN_Path = "";
             s_Input_Source_FN = "";
-            s_Input_Source_FN = "";
             s_Input_Source_FN_Path = "";
             s_WorkFile_FN = "";
             s_WorkFile_FN_Path = "";
